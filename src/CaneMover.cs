@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves at 8 units per scaled second and is deactivated after 9 seconds, about 72 units. It is not
+/// destroyed.
+/// </summary>
+public class CaneMover : MonoBehaviour
+{
+
+    float timer;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+        timer = 9;
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+
+        timer -= Time.deltaTime;
+        transform.position += Vector3.left * Time.deltaTime * 8;
+
+        if(timer <= 0)
+        {
+
+            gameObject.SetActive(false);
+
+        }
+        
+    }
+}
