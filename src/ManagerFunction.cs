@@ -58,13 +58,13 @@ public class ManagerFunction : MonoBehaviour
     }
 
     /// <summary>
-    /// Random.Range on ints excludes the upper bound, so selector is 1 to 7 here. A cane comes on
-    /// 1, 4 or 5 (3 in 7) and a leg on 2, 3, 6 or 7 (4 in 7).
+    /// Random.Range on ints excludes the upper bound, so selector is 1 to 8 here. A cane comes on
+    /// 1, 4, 5 or 8 and a leg on 2, 3, 6 or 7, an even split.
     /// </summary>
     protected void topCaneGenerator()
     {
 
-        selector = Random.Range(1, 8);
+        selector = Random.Range(1, 9);
 
         if(selector == 1)
         {
