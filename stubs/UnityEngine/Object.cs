@@ -6,8 +6,8 @@ namespace UnityEngine
     public class Object
     {
         /// <summary>
-        /// Copies the prefab, its tag and its components into the scene as a child of parent, at
-        /// parent's position plus its own.
+        /// Copies the prefab, its tag and its components into the scene, at parent's position plus
+        /// its own.
         /// </summary>
         public static GameObject Instantiate(GameObject original, Transform parent)
         {

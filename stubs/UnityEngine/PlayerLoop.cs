@@ -51,6 +51,7 @@ namespace UnityEngine
         {
             scene.Clear();
             doomed.Clear();
+            touching.Clear();
             GUI.drawn = null;
         }
 
