@@ -34,27 +34,27 @@ public class scoreSystem : MonoBehaviour
 
             tickon.SetActive(true);
 
-        }
+            // Speed changes only at these exact scores and then stays. Integer division gives 20/7 = 2
+            // and 30/5 = 6.
+            if (score == 10)
+            {
 
-        // Speed changes only at these exact scores and then stays. Integer division gives 20/7 = 2
-        // and 30/5 = 6.
-        if (score == 10)
-        {
+                Time.timeScale = 1.5f;
 
-            Time.timeScale = 1.5f;
+            }
+            else if (score == 20)
+            {
 
-        }
-        else if (score == 20)
-        {
+                Time.timeScale = score / 7;
 
-            Time.timeScale = score / 7;
+            }
 
-        }
+            else if (score == 30)
+            {
 
-        else if (score == 30)
-        {
+                Time.timeScale = score / 5;
 
-            Time.timeScale = score / 5;
+            }
 
         }
 

@@ -86,6 +86,9 @@ public class GameTests
     [Fact]
     public void HittingACaneEndsTheGame()
     {
+        Score(10);
+        // In Unity, Manager may update before scoreSystem.
+        PlayerLoop.scene.Reverse();
         Spawn(manager.topCane, piggy.transform);
         Play(1);
         Assert.False(piggy.activeSelf);
