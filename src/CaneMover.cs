@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Moves at 8 units per scaled second and is deactivated after 9 seconds, about 72 units. It is not
-/// destroyed.
+/// Moves at 8 units per scaled second and is destroyed after 9 seconds, about 72 units.
 /// </summary>
 public class CaneMover : MonoBehaviour
 {
@@ -28,7 +27,7 @@ public class CaneMover : MonoBehaviour
         if(timer <= 0)
         {
 
-            gameObject.SetActive(false);
+            Destroy(gameObject);
 
         }
         

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Moves at 10 units per scaled second and is deactivated after 9 seconds, about 90 units.
+/// Moves at 10 units per scaled second and is destroyed after 9 seconds, about 90 units.
 /// </summary>
 public class TeddyMover : MonoBehaviour
 {
@@ -23,7 +23,7 @@ public class TeddyMover : MonoBehaviour
         if (timer <= 0)
         {
 
-            gameObject.SetActive(false);
+            Destroy(gameObject);
 
         }
 

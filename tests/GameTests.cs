@@ -148,7 +148,7 @@ public class GameTests
     }
 
     [Fact]
-    public void MoversScrollLeftUntilSwitchedOffAndStopInFrozenTime()
+    public void MoversScrollLeftUntilDestroyedAndStopInFrozenTime()
     {
         GameObject cane = Spawn(manager.topCane, manager.medium);
         GameObject teddy = Spawn(manager.teddy, manager.medium);
@@ -159,9 +159,11 @@ public class GameTests
         Assert.Equal(10, teddy.transform.position.x, 3);
         Time.timeScale = 1;
         Play(159);
-        Assert.True(cane.activeSelf && teddy.activeSelf);
+        Assert.Contains(cane, PlayerLoop.scene);
+        Assert.Contains(teddy, PlayerLoop.scene);
         Play(2);
-        Assert.False(cane.activeSelf || teddy.activeSelf);
+        Assert.DoesNotContain(cane, PlayerLoop.scene);
+        Assert.DoesNotContain(teddy, PlayerLoop.scene);
     }
 
     [Fact]
