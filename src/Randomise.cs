@@ -14,9 +14,7 @@ public class Randomise : MonoBehaviour
 
         // Outside the band from -3 to 5 the object drifts back toward it at 1 unit per scaled
         // second. Inside the band it does not move.
-        Vector3 pos = transform.position;
-
-        if(pos.y <= -3)
+        if(transform.position.y <= -3)
         {
 
             transform.position += Vector3.up * Time.deltaTime;
