@@ -6,7 +6,7 @@ public class scoreSystem : MonoBehaviour
 
     int score;
     int highScore;
-    GUIStyle _score = new GUIStyle();
+    GUIStyle scoreStyle = new GUIStyle();
     public Text Highscore;
 
     public GameObject tickon;
@@ -15,9 +15,9 @@ public class scoreSystem : MonoBehaviour
     void Start()
     {
 
-        _score.fontStyle = FontStyle.BoldAndItalic;
-        _score.fontSize = 100;
-        _score.normal.textColor = Color.white;
+        scoreStyle.fontStyle = FontStyle.BoldAndItalic;
+        scoreStyle.fontSize = 100;
+        scoreStyle.normal.textColor = Color.white;
 
     }
 
@@ -76,7 +76,7 @@ public class scoreSystem : MonoBehaviour
     void OnGUI()
     {
 
-        GUI.Label(new Rect(0, 0, Screen.width / 5.34f, Screen.height / 3), "Score: " + score, _score);
+        GUI.Label(new Rect(0, 0, Screen.width / 5.34f, Screen.height / 3), "Score: " + score, scoreStyle);
         GUI.skin.textField.fontSize = Screen.width / 10;
 
     }
